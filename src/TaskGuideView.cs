@@ -268,7 +268,7 @@ namespace Agilent.TMFramework.Connectivity
 			catch (Exception ex)
 			{
 				String message = String.Format(
-					"TGReaderUtility.GetSchemaStream.Error1", module.GetType().Name);
+					ResMgr.GetString("TGReaderUtility.GetSchemaStream.Error1"), module.GetType().Name);
 				throw new ApplicationException(message, ex);
 			}
 		}
