@@ -162,7 +162,10 @@ namespace Agilent.TMFramework.Connectivity
 		private void TaskGuideView_HelpRequested(object sender, HelpEventArgs hlpevent)
 		{
 			// Marking the request handled stops it from passing on to the parent control.
-			m_help.ShowHelp(this, HelpNavigator.KeywordIndex, "Task Guide");
+			if (m_help != null)
+			{
+				m_help.ShowHelp(this, HelpNavigator.KeywordIndex, "Task Guide");
+			}
 			hlpevent.Handled = true;
 		}
 		/// <summary>
@@ -271,6 +274,13 @@ namespace Agilent.TMFramework.Connectivity
 					ResMgr.GetString("TGReaderUtility.GetSchemaStream.Error1"), module.GetType().Name);
 				throw new ApplicationException(message, ex);
 			}
+			finally
+			{
+				if (defStream != null)
+				{
+					defStream.Close();
+				}
+			}
 		}
 
 		/// <summary>
@@ -352,12 +362,12 @@ namespace Agilent.TMFramework.Connectivity
 		}
 
 		/// <summary>
-		/// Element pages are added again on every page load, but only when the model holds an
-		/// element.
+		/// Element pages are added again on every page load, but only when the view has a model
+		/// and it holds an element.
 		/// </summary>
 		private void m_taskGuideControl_LoadPage(object sender, EventArgs e)
 		{
-            var element = Model.Element;
+            var element = (Model != null) ? Model.Element : null;
             if (element == null)
             {
                 return;

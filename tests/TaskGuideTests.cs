@@ -98,6 +98,16 @@ namespace Agilent.TMFramework.Connectivity.Tests
 		}
 
 		[Fact]
+		public void ViewWithoutServicesLoadsPagesAndTakesHelp()
+		{
+			TaskGuideView view = new TaskGuideView();
+			view.SelectPage("StartPage");
+			HelpEventArgs help = new HelpEventArgs(System.Drawing.Point.Empty);
+			Raise(view, "OnHelpRequested", help);
+			Assert.True(help.Handled);
+		}
+
+		[Fact]
 		public void HelpLinkShowsHelpAndSendsNothing()
 		{
 			m_controller.SyncContext("StartPage");
