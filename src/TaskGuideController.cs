@@ -100,8 +100,8 @@ namespace Agilent.TMFramework.Connectivity
 								// Rescan runs only when auto-discovery is enabled.
 								// Convert.ToBoolean accepts "True" or "False" in any case, returns
 								// false for null, and throws FormatException on any other text.
-								string otherValue = m_services.SettingsManager.UserSettings.GetValue("ApplicationUtilities.AutoDiscoveryEnabled");
-								bool refreshAll = System.Convert.ToBoolean(otherValue);
+								string autoDiscoveryValue = m_services.SettingsManager.UserSettings.GetValue("ApplicationUtilities.AutoDiscoveryEnabled");
+								bool refreshAll = System.Convert.ToBoolean(autoDiscoveryValue);
 								if (refreshAll)
 								{
 									e2p = new Agilent.TMFramework.Connectivity.ApplicationEventArgs(ApplicationEventType.AceTmRescanSystem, null);
