@@ -258,8 +258,7 @@ namespace Agilent.TMFramework.Connectivity
 		/// </summary>
 		private void ViewClose(object sender, System.EventArgs e)
 		{
-			Agilent.TMFramework.Connectivity.ApplicationEventArgs e2p = null;
-			e2p = new Agilent.TMFramework.Connectivity.ApplicationEventArgs(ApplicationEventType.AceTmShowConfigurationGuide, null);
+			Agilent.TMFramework.Connectivity.ApplicationEventArgs e2p = new Agilent.TMFramework.Connectivity.ApplicationEventArgs(ApplicationEventType.AceTmShowConfigurationGuide, null);
 			OnApplicationEvent(e2p);
 		}
 
@@ -320,10 +319,9 @@ namespace Agilent.TMFramework.Connectivity
 		/// <param name="contextName">The unique name assigned to the context in the Connection Guide Model</param>
 		public void SyncContext(String contextName)
 		{
-			TaskGuideModel m = Model;
 			// Setting the context name clears Model.Element, so link actions that depend on the
 			// element type will fail until an element is set again.
-			m.CurrentContextName = contextName;
+			Model.CurrentContextName = contextName;
 			SyncContext();
 		}
 
@@ -339,8 +337,7 @@ namespace Agilent.TMFramework.Connectivity
 		/// <param name="element">An IocElement.</param>
 		public void SyncContext(IocElement element)
 		{
-			TaskGuideModel m = Model;
-			m.Element = element;
+			Model.Element = element;
 			// The page is selected from the element's own state name. Model.Element's setter has
 			// already copied that same name into CurrentContextName.
 			m_View.SelectPage( element.TaskGuideStateName );
