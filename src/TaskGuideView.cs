@@ -164,7 +164,7 @@ namespace Agilent.TMFramework.Connectivity
 			// Marking the request handled stops it from passing on to the parent control.
 			if (m_help != null)
 			{
-				m_help.ShowHelp(this, HelpNavigator.KeywordIndex, "Task Guide");
+				m_help.ShowHelp(this, HelpNavigator.KeywordIndex, HelpConstants.TaskGuideViewHelpLink);
 			}
 			hlpevent.Handled = true;
 		}
@@ -261,9 +261,9 @@ namespace Agilent.TMFramework.Connectivity
 			Stream defStream = null;
 			try
 			{
-				String schemaNamespace = module.GetType().Namespace;
+				String moduleNamespace = module.GetType().Namespace;
 				String definitionPath = String.Format("{0}.{1}", 
-					schemaNamespace, DefinitionFileName);
+					moduleNamespace, DefinitionFileName);
 				defStream = module.GetType().Assembly.GetManifestResourceStream(definitionPath);
 
 				m_taskGuideControl.AddPages(defStream);
